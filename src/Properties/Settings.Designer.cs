@@ -487,7 +487,7 @@ namespace FFMpegConverter.Properties
 
         [UserScopedSetting()]
         [DebuggerNonUserCode()]
-        [DefaultSettingValue("loudnorm=I=-16:TP=-1.5:LRA=11-ar 48k")]
+        [DefaultSettingValue("loudnorm=I=-16:TP=-1.5:LRA=11 -ar 48k")]
         public string AudioFilter
         {
             get
