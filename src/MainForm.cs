@@ -60,7 +60,6 @@ namespace FFMpegConverter
                 settings.Update = false;
             }
             telemetryConfiguration.InstrumentationKey = settings.ikey;
-            telemetryConfiguration.DisableTelemetry = !settings.AllowDataCollection;
             telemetry = new TelemetryClient(telemetryConfiguration);
 
             Text = "FFMpegConverter";
@@ -191,13 +190,13 @@ namespace FFMpegConverter
             {
                 if (!File.Exists(source))
                 {
-                    Outcome(nameof(Resources.SourceFileDoesntExist), Resources.SourceFileDoesntExist, source);
+                    Outcome(nameof(Resources.SourceFileDoesntExist), source);
                     continue;
                 }
                 var destination = GetDestination(source, settings.CmdFormat, settings.OutputPath);
                 if (string.Equals(Path.GetFullPath(source), Path.GetFullPath(destination), StringComparison.OrdinalIgnoreCase))
                 {
-                    Outcome(nameof(Resources.SkippedSourceAndDestSame), Resources.SkippedSourceAndDestSame, source);
+                    Outcome(nameof(Resources.SkippedSourceAndDestSame), source);
                     continue;
                 }
                 var info = new VideoFileInfo { Duration = ProbeDuration(source), StartTime = DateTime.Now };
@@ -224,21 +223,21 @@ namespace FFMpegConverter
                     process.WaitForExit();
                     if (stopRequested)
                     {
-                        Outcome(nameof(Resources.StoppedInUI), Resources.StoppedInUI);
+                        Outcome(nameof(Resources.StoppedInUI));
                         return;
                     }
                     if (killed)
-                        Outcome(nameof(Resources.TimedOut), Resources.TimedOut, source);
+                        Outcome(nameof(Resources.TimedOut), source);
                     else if (process.ExitCode != 0)
-                        Outcome(nameof(Resources.FailedError), Resources.FailedError, source, process.ExitCode);
+                        Outcome(nameof(Resources.FailedError), source, process.ExitCode);
                     else if (settings.DeleteFileOption == DeleteFileOptions.Always
                         || settings.DeleteFileOption == DeleteFileOptions.Ask && AskToDelete(source, destination))
                     {
                         File.Delete(source);
-                        Outcome(nameof(Resources.ConvertedOriginalDeleted), Resources.ConvertedOriginalDeleted, source);
+                        Outcome(nameof(Resources.ConvertedOriginalDeleted), source);
                     }
                     else
-                        Outcome(nameof(Resources.Converted), Resources.Converted, source);
+                        Outcome(nameof(Resources.Converted), source);
                 }
             }
         }
@@ -339,16 +338,17 @@ namespace FFMpegConverter
         }
 
         /// <summary>
-        /// Logs a file's outcome, and sends it as an event while AllowDataCollection is on.
+        /// Logs a file's outcome, the message of that name, and sends it as an event while
+        /// AllowDataCollection is on.
         /// </summary>
-        private void Outcome(string name, string message, params object[] args)
+        private void Outcome(string name, params object[] args)
         {
             telemetryConfiguration.DisableTelemetry = !Settings.Default.AllowDataCollection;
             telemetry.TrackEvent(name);
-            Log(message, args);
+            Log(Resources.ResourceManager.GetString(name, Resources.Culture), args);
         }
 
-        internal void Log(string message, params object[] args)
+        private void Log(string message, params object[] args)
         {
             var text = string.Format(message, args);
             OnUI(() => logBox.AppendText(text.EndsWith("\n") ? text : text + Environment.NewLine));
