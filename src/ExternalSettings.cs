@@ -1,8 +1,6 @@
-using Microsoft.ApplicationInsights.DataContracts;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using FFMpegConverter.Properties;
 
 namespace FFMpegConverter
 {
